@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public interface IWorker
+{
+    /// <summary>
+    /// Receives the current game time once per frame.
+    /// </summary>
+    void Work(float currentTime);
+}

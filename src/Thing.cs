@@ -1,0 +1,11 @@
+/// <summary>
+/// Kind of event passed to achievement tracking.
+/// </summary>
+public enum Thing
+{
+    Equip,
+    Plant,
+    Pickup,
+    Filled,
+    FoxEat
+}
