@@ -57,10 +57,10 @@ internal class WorldRoot : MonoBehaviour
         return default(T);
     }
 
-    internal T GetFirstGameObjectByComponent<T>(Vector3 vector3) where T : Component
+    internal T GetFirstGameObjectByComponent<T>(Vector3 position) where T : Component
     {
         // Rounds to the nearest cell, so a position of 2.6, -0.4 looks up cell 3x0.
-        return GetFirstGameObjectByComponent<T>(Mathf.RoundToInt(vector3.x), Mathf.RoundToInt(vector3.y));
+        return GetFirstGameObjectByComponent<T>(Mathf.RoundToInt(position.x), Mathf.RoundToInt(position.y));
     }
 
     private void Update()
@@ -85,13 +85,13 @@ internal class WorldRoot : MonoBehaviour
         workers = new List<IWorker>();
         // Offsets centre the grid on the origin; for 16x12 it spans x -8..7 and y -6..5, which is
         // why the camera is moved to 0,0 below.
-        int tx = -width / 2;
-        int ty = -height / 2;
-        for (int t = 0; t < width; t++)
+        int offsetX = -width / 2;
+        int offsetY = -height / 2;
+        for (int x = 0; x < width; x++)
         {
-            for (int t2 = 0; t2 < height; t2++)
+            for (int y = 0; y < height; y++)
             {
-                CreateGround(tx + t, ty + t2, TileLayer.Ground);
+                CreateGround(offsetX + x, offsetY + y, TileLayer.Ground);
             }
         }
 
