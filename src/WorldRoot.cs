@@ -162,9 +162,8 @@ internal class WorldRoot : MonoBehaviour
             // event.
             if (acheivement.isAcheived) continue;
 
-            if (acheivement is ThingHappenedAchievement)
+            if (acheivement is ThingHappenedAchievement ach)
             {
-                var ach = (acheivement as ThingHappenedAchievement);
                 ach.Match(thing, what);
             }
         }
