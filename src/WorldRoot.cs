@@ -126,9 +126,9 @@ internal class WorldRoot : MonoBehaviour
 
     private void PlaceTile(Transform tile, int x, int y, TileLayer tileLayer)
     {
-        tile.transform.parent = transform.FindChild("Ground");
+        tile.parent = transform.FindChild("Ground");
         // Z is the negated layer value, so crops at -5 sit nearer the camera than ground at 0.
-        tile.transform.position = new Vector3(x, y, -(int)tileLayer);
+        tile.position = new Vector3(x, y, -(int)tileLayer);
     }
 
     private void AddObject(GameObject obj, int x, int y)
